@@ -89,9 +89,7 @@ namespace PersonalTasks.DAO.UTILITY
                 {
                     strWhere.Append(" and ");
                 }
-                // The column name written here is the literal text in the string, not the field's
-                // value.
-                strWhere.Append("m_ParentCatalogId=");
+                strWhere.Append("ParentCatalogId=");
                 strWhere.Append(m_ParentCatalogId);
             }
             //State
