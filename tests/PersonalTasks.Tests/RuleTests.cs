@@ -43,6 +43,13 @@ namespace PersonalTasks.Tests
         }
 
         [Fact]
+        public void TaskAdapterHandsOnTheChosenStates()
+        {
+            TaskSeeker Seeker = UI.UI_TaskAdapter.createSeeker(new bool[] { true, false, false, true }, new bool[] { false, true });
+            Assert.Equal("where (State=0 or State=3) and (SealState=1)", Seeker.createWhereString());
+        }
+
+        [Fact]
         public void SelectAndOrderBy()
         {
             TaskSeeker Seeker = new TaskSeeker();
