@@ -1,4 +1,5 @@
 using System;
+using PersonalTasks.CORE;
 using PersonalTasks.LOGIC;
 
 namespace PersonalTasks
@@ -13,6 +14,7 @@ namespace PersonalTasks
         {
             // 启动时标记逾期任务
             new LG_Task().checkAllTask();
+            new Core_Main().Run();
         }
     }
 }

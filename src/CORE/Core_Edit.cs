@@ -39,6 +39,8 @@ namespace PersonalTasks.CORE
             TaskLogic.EditTask(m_Task.Id, StartTime, DueTime, Title, Des, PRI);
             // 结束时间改变后重新检查是否逾期
             TaskLogic.checkTaskById(m_Task.Id);
+            // 逾期状态可能改变，统计信息失效
+            Core_Main.invalidStatistic();
             if (EventEditTaskOk != null)
             {
                 EventEditTaskOk();

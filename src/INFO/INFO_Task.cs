@@ -346,6 +346,7 @@ namespace PersonalTasks.INFO
             sbTaskTime.Append("[开始时间:"); sbTaskTime.Append(getFormatedStartTime()); 
             sbTaskTime.Append("]-[");
             sbTaskTime.Append("结束时间:"); sbTaskTime.Append(getFormatedDueTime());
+            sbTaskTime.Append("]");
 
             return sbTaskTime.ToString();
         }
