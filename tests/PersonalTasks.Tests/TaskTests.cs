@@ -163,15 +163,16 @@ namespace PersonalTasks.Tests
             int Finished = addTask(0, "finished");
             m_Logic.FinishTask(Finished, "");
             int Cancelled = addTask(0, "cancelled");
+            addTask(Cancelled, "cancelled with its parent");
             m_Logic.cancelTask(Cancelled);
             m_Logic.addNewTask(0, "late", "", DateTime.MinValue, DateTime.Today.AddDays(-3), 2);
             m_Logic.checkAllTask();
 
             INFO_Statistic Counts = new LG_Statistic().getStatistic();
-            Assert.Equal(4, Counts.TotalTasks);
+            Assert.Equal(5, Counts.TotalTasks);
             Assert.Equal(1, Counts.ActiveTasks);
             Assert.Equal(1, Counts.FinishedTasks);
-            Assert.Equal(1, Counts.CanceledTasks);
+            Assert.Equal(2, Counts.CanceledTasks);
             Assert.Equal(1, Counts.OverDueTasks);
         }
 
