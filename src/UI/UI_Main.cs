@@ -324,7 +324,7 @@ namespace PersonalTasks.UI
 
         private void initKnowledgeView()
         {
-            m_KnowledgeMenu.Items.Add("添加知识目录", null, delegate { if (EventAddTopKnowledge != null) EventAddTopKnowledge(); });
+            addItem(m_KnowledgeMenu.Items, "添加知识目录", delegate { if (EventAddTopKnowledge != null) EventAddTopKnowledge(); });
             ToolStripItem[] CatalogItems =
             {
                 addItem(m_KnowledgeMenu.Items, "添加子目录", delegate { if (EventAddSubKnowledge != null) EventAddSubKnowledge(selectedCatalog()); }),
