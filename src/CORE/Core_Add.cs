@@ -33,6 +33,7 @@ namespace PersonalTasks.CORE
         public void Run()
         {
             AddTaskFrm.ShowDialog();
+            AddTaskFrm.Dispose();
         }
 
         private void AddTaskFrm_EventOk(string Title, string Des, DateTime StartTime, DateTime DueTime, int PRI)

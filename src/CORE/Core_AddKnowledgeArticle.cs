@@ -29,6 +29,7 @@ namespace PersonalTasks.CORE
         public void run()
         {
             AddArticleFrm.ShowDialog();
+            AddArticleFrm.Dispose();
         }
 
         private void AddArticleFrm_EventOk(string Name, string Text)

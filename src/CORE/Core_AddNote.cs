@@ -27,6 +27,7 @@ namespace PersonalTasks.CORE
         public void Run()
         {
             AddNoteFrm.ShowDialog();
+            AddNoteFrm.Dispose();
         }
 
         private void AddNoteFrm_EventEditOk(int NoteId, string Content)

@@ -29,6 +29,7 @@ namespace PersonalTasks.CORE
         public void Run()
         {
             AddCatalogFrm.ShowDialog();
+            AddCatalogFrm.Dispose();
         }
 
         private void AddCatalogFrm_EventOk(string Name, string Text)

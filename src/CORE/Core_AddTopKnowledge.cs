@@ -26,6 +26,7 @@ namespace PersonalTasks.CORE
         public void Run()
         {
             AddCatalogFrm.ShowDialog();
+            AddCatalogFrm.Dispose();
         }
 
         private void AddCatalogFrm_EventOk(string Name, string Text)

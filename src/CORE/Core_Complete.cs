@@ -29,6 +29,7 @@ namespace PersonalTasks.CORE
         public void Run()
         {
             CompleteFrm.ShowDialog();
+            CompleteFrm.Dispose();
         }
 
         private void CompleteFrm_EventOk(string Result)

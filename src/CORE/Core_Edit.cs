@@ -31,6 +31,7 @@ namespace PersonalTasks.CORE
         public void Run()
         {
             EditTaskFrm.ShowDialog();
+            EditTaskFrm.Dispose();
         }
 
         private void EditTaskFrm_EventOk(string Title, string Des, DateTime StartTime, DateTime DueTime, int PRI)

@@ -30,6 +30,7 @@ namespace PersonalTasks.CORE
         public void run()
         {
             EditArticleFrm.ShowDialog();
+            EditArticleFrm.Dispose();
         }
 
         private void EditArticleFrm_EventOk(string Name, string Text)

@@ -30,6 +30,7 @@ namespace PersonalTasks.CORE
         public void run()
         {
             EditCatalogFrm.ShowDialog();
+            EditCatalogFrm.Dispose();
         }
 
         private void EditCatalogFrm_EventOk(string Name, string Text)

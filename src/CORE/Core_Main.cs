@@ -164,6 +164,7 @@ namespace PersonalTasks.CORE
             CancelConfirmFrm.Parameter = Task;
             CancelConfirmFrm.EventYes += new UI_Confirm.OnYes(CancelConfirmFrm_EventYes);
             CancelConfirmFrm.ShowDialog();
+            CancelConfirmFrm.Dispose();
         }
         // 取消任务确认框响应事件
         private void CancelConfirmFrm_EventYes(object EventParameter)

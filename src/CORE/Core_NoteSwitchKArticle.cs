@@ -43,6 +43,7 @@ namespace PersonalTasks.CORE
             // starts.
             NoteSwitchKArticleFrm.init();
             NoteSwitchKArticleFrm.ShowDialog();
+            NoteSwitchKArticleFrm.Dispose();
         }
 
         // 提取知识目录列表

@@ -25,6 +25,7 @@ namespace PersonalTasks.CORE
             // Modal: Run returns only after the dialog closes, and any reset has already been
             // forwarded by then.
             TaskAdapterFrm.ShowDialog();
+            TaskAdapterFrm.Dispose();
         }
 
         private void TaskAdapterFrm_EventResetSeeker(TaskSeeker Seeker, int ViewModeType)

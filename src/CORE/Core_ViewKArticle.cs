@@ -23,6 +23,7 @@ namespace PersonalTasks.CORE
         {
             // Modal, so the caller waits until the article window closes.
             ViewKArticleFrm.ShowDialog();
+            ViewKArticleFrm.Dispose();
         }
     }
 }

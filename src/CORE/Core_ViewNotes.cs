@@ -43,6 +43,7 @@ namespace PersonalTasks.CORE
         public void Run()
         {
             NoteFrm.ShowDialog();
+            NoteFrm.Dispose();
         }
         // 编辑笔记
         private void NoteFrm_EventEditNote(INFO_Note Note)
@@ -53,6 +54,7 @@ namespace PersonalTasks.CORE
             EditNoteFrm.EventEditOk += new UI_EditNote.OnEditOk(EditNoteFrm_EventEditOk);
             EditNoteFrm.Init(Note);
             EditNoteFrm.ShowDialog();
+            EditNoteFrm.Dispose();
         }
         // 编辑笔记完成后事件
         private void EditNoteFrm_EventEditOk(int NoteId, string Content)
