@@ -46,13 +46,14 @@ namespace PersonalTasks.DBFACE
 			// open.
 			try 
 			{
-				// An open failure is only shown in a message box and then swallowed, so later
-				// queries run on a closed connection and fail there instead.
+				// An open failure is shown in a message box and handed on to the caller, so no
+				// query runs on a closed connection.
 				conn.Open();
 			}
 			catch(Exception e) 
 			{
 				MessageBox.Show(e.ToString());				
+				throw;
 			}
 		}
 

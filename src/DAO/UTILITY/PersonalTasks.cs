@@ -433,8 +433,14 @@ namespace PersonalTasks.DAO
 
                 DBFACE.IDBFace DB = DBFACE.DBFactory.createDBFace();
                 DB.connect();
-                DB.update(sql);
-                DB.close();
+                try
+                {
+                    DB.update(sql);
+                }
+                finally
+                {
+                    DB.close();
+                }
             }
             catch (Exception ee)
             {
@@ -456,10 +462,17 @@ namespace PersonalTasks.DAO
 
             DBFACE.IDBFace DB = DBFACE.DBFactory.createDBFace();
             DB.connect();
-            // The arguments 0, 1 ask for a single row starting at offset 0, because only the first
-            // match is used.
-            DataTable dtBuffer = DB.select(sql, 0, 1);
-            DB.close();
+            DataTable dtBuffer;
+            try
+            {
+                // The arguments 0, 1 ask for a single row starting at offset 0, because only the first
+                // match is used.
+                dtBuffer = DB.select(sql, 0, 1);
+            }
+            finally
+            {
+                DB.close();
+            }
 
             // Returns null when nothing matches. Callers must check for null.
             if (dtBuffer.Rows.Count == 0)
@@ -476,8 +489,15 @@ namespace PersonalTasks.DAO
 
             DBFACE.IDBFace DB = DBFACE.DBFactory.createDBFace();
             DB.connect();
-            int iCount = DB.count(sql);
-            DB.close();
+            int iCount;
+            try
+            {
+                iCount = DB.count(sql);
+            }
+            finally
+            {
+                DB.close();
+            }
 
             return iCount;
         }
@@ -497,8 +517,15 @@ namespace PersonalTasks.DAO
 
             DBFACE.IDBFace DB = DBFACE.DBFactory.createDBFace();
             DB.connect();
-            DataTable dtBuffer = DB.select(sql, Seeker.Page.getStartIndex(), Seeker.Page.PageSize);
-            DB.close();
+            DataTable dtBuffer;
+            try
+            {
+                dtBuffer = DB.select(sql, Seeker.Page.getStartIndex(), Seeker.Page.PageSize);
+            }
+            finally
+            {
+                DB.close();
+            }
 
             INFO.INFO_List InfoLst = convertDataTableToList(dtBuffer, Seeker);
             // The seeker is attached to the list so callers can read its paging state for the
@@ -522,8 +549,14 @@ namespace PersonalTasks.DAO
 
             DBFACE.IDBFace DB = DBFACE.DBFactory.createDBFace();
             DB.connect();
-            iRes = DB.update(sql);
-            DB.close();
+            try
+            {
+                iRes = DB.update(sql);
+            }
+            finally
+            {
+                DB.close();
+            }
 
             return iRes;
         }
