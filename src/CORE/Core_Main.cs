@@ -61,7 +61,7 @@ namespace PersonalTasks.CORE
             MainFrm = new UI_Main();
 
             MainFrm.EventGetTaskList += new UI_Main.OnGetTaskList(MainFrm_EventGetTaskList);
-            MainFrm.EventAddTopNewTask += new UI_Main.OnAddNewTopTask(MainFrm_EventAddNewTask);
+            MainFrm.EventAddTopNewTask += new UI_Main.OnAddNewTopTask(MainFrm_EventAddTopNewTask);
             MainFrm.EventAddNewTask += new UI_Main.OnAddNewTask(MainFrm_EventAddNewTask);
             MainFrm.EventRefreashView += new UI_Main.OnRefreashView(MainFrm_EventRefreashView);
             MainFrm.EventCancelTask += new UI_Main.OnCancelTask(MainFrm_EventCancelTask);
@@ -134,7 +134,7 @@ namespace PersonalTasks.CORE
             return TaskList;
         }
         // 增加根任务
-        private void MainFrm_EventAddNewTask()
+        private void MainFrm_EventAddTopNewTask()
         {
             // A new module is created on every request, so no form state carries over from the
             // previous add.

@@ -25,17 +25,17 @@ namespace PersonalTasks.DAO
             StringBuilder sbSql = new StringBuilder("insert into pt_note(");
             StringBuilder sbValue = new StringBuilder(" values(");
 
-            INFO_Note Rinfo=(INFO_Note)Info;
+            INFO_Note rNote=(INFO_Note)Info;
 
             bool bNeedSpt = true;
 
-            if(Rinfo.Id!=-1)
+            if(rNote.Id!=-1)
             {
                 sbSql.Append("Id");
-                sbValue.Append(Rinfo.Id);
+                sbValue.Append(rNote.Id);
                 bNeedSpt=false;
             }
-            if(Rinfo.TaskId!=-1)
+            if(rNote.TaskId!=-1)
             {
                 if(!bNeedSpt)
                 {
@@ -45,9 +45,9 @@ namespace PersonalTasks.DAO
                 bNeedSpt=false;
 
                 sbSql.Append("TaskId");
-                sbValue.Append(Rinfo.TaskId);
+                sbValue.Append(rNote.TaskId);
             }
-            if (Rinfo.lCreateTime != -1)
+            if (rNote.lCreateTime != -1)
             {
                 if (!bNeedSpt)
                 {
@@ -57,9 +57,9 @@ namespace PersonalTasks.DAO
                 bNeedSpt = false;
 
                 sbSql.Append("CreateTime");
-                sbValue.Append(Rinfo.lCreateTime);
+                sbValue.Append(rNote.lCreateTime);
             }
-            if (Rinfo.Content != null)
+            if (rNote.Content != null)
             {
                 if (!bNeedSpt)
                 {
@@ -71,10 +71,10 @@ namespace PersonalTasks.DAO
                 sbSql.Append("Content");
                 sbValue.Append("'");
                 // Quotes are doubled so the content stays one SQL string literal.
-                sbValue.Append(Rinfo.Content.Replace("'", "''"));
+                sbValue.Append(rNote.Content.Replace("'", "''"));
                 sbValue.Append("'");
             }
-            if (Rinfo.State != -1)
+            if (rNote.State != -1)
             {
                 if (!bNeedSpt)
                 {
@@ -84,7 +84,7 @@ namespace PersonalTasks.DAO
                 bNeedSpt = false;
 
                 sbSql.Append("State");
-                sbValue.Append(Rinfo.State);
+                sbValue.Append(rNote.State);
             }
 
             sbSql.Append(")");
@@ -112,37 +112,37 @@ namespace PersonalTasks.DAO
         {
             StringBuilder sb = new StringBuilder("update pt_note set ");
 
-            INFO_Note Tinfo = (INFO_Note)Info;
+            INFO_Note rNote = (INFO_Note)Info;
 
             Boolean bNeedSpt = true;
 
-            if (Tinfo.Id != -1)
+            if (rNote.Id != -1)
             {
                 sb.Append("Id=");
-                sb.Append(Tinfo.Id);
+                sb.Append(rNote.Id);
                 bNeedSpt = false;
             }
-            if (Tinfo.TaskId != -1)
+            if (rNote.TaskId != -1)
             {
                 if (!bNeedSpt)
                 {
                     sb.Append(",");
                 }
                 sb.Append("TaskId=");
-                sb.Append(Tinfo.TaskId);
+                sb.Append(rNote.TaskId);
                 bNeedSpt = false;
             }
-            if (Tinfo.lCreateTime != -1)
+            if (rNote.lCreateTime != -1)
             {
                 if (!bNeedSpt)
                 {
                     sb.Append(",");
                 }
                 sb.Append("CreateTime=");
-                sb.Append(Tinfo.lCreateTime);
+                sb.Append(rNote.lCreateTime);
                 bNeedSpt = false;
             }
-            if (Tinfo.Content != null)
+            if (rNote.Content != null)
             {
                 if (!bNeedSpt)
                 {
@@ -150,18 +150,18 @@ namespace PersonalTasks.DAO
                 }
                 sb.Append("Content=");
                 sb.Append("'");
-                sb.Append(Tinfo.Content.Replace("'", "''"));
+                sb.Append(rNote.Content.Replace("'", "''"));
                 sb.Append("'");
                 bNeedSpt = false;
             }
-            if (Tinfo.State != -1)
+            if (rNote.State != -1)
             {
                 if (!bNeedSpt)
                 {
                     sb.Append(",");
                 }
                 sb.Append("State=");
-                sb.Append(Tinfo.State);
+                sb.Append(rNote.State);
                 bNeedSpt = false;
             }
 
@@ -193,33 +193,33 @@ namespace PersonalTasks.DAO
 
             int iCount = dtBuffer.Rows.Count;
 
-            INFO_Note Tinfo;
+            INFO_Note rNote;
             for (int i = 0; i < iCount; i++)
             {
-                Tinfo = new INFO_Note();
+                rNote = new INFO_Note();
 
                 if (Seeker.hasColumn("Id"))
                 {
-                    Tinfo.Id = Convert.ToInt32(dtBuffer.Rows[i]["Id"]);
+                    rNote.Id = Convert.ToInt32(dtBuffer.Rows[i]["Id"]);
                 }
                 if (Seeker.hasColumn("TaskId"))
                 {
-                    Tinfo.TaskId = Convert.ToInt32(dtBuffer.Rows[i]["TaskId"]);
+                    rNote.TaskId = Convert.ToInt32(dtBuffer.Rows[i]["TaskId"]);
                 }
                 if (Seeker.hasColumn("CreateTime"))
                 {
-                    Tinfo.lCreateTime = Convert.ToInt64(dtBuffer.Rows[i]["CreateTime"]);
+                    rNote.lCreateTime = Convert.ToInt64(dtBuffer.Rows[i]["CreateTime"]);
                 }
                 if (Seeker.hasColumn("Content"))
                 {
-                    Tinfo.Content = dtBuffer.Rows[i]["Content"].ToString();
+                    rNote.Content = dtBuffer.Rows[i]["Content"].ToString();
                 }
                 if (Seeker.hasColumn("State"))
                 {
-                    Tinfo.State = Convert.ToInt32(dtBuffer.Rows[i]["State"]);
+                    rNote.State = Convert.ToInt32(dtBuffer.Rows[i]["State"]);
                 }
 
-                InfoLst.add(Tinfo);
+                InfoLst.add(rNote);
             }
 
             return InfoLst;

@@ -47,20 +47,20 @@ namespace PersonalTasks.DAO
             INFO_Task myTaskInfo=(INFO_Task)Info;
             
             // Add the neccessary segments.
-            bool b=true;
+            bool bNeedSpt=true;
             // Fields still holding their constructor sentinel (Const.NullIntId, Const.NullLongId
             // or null) are left out, so the database default applies to them.
             if(myTaskInfo.ParentId!=Const.NullIntId)
             {
                 sbSql.Append("ParentId");
                 sbValue.Append(myTaskInfo.ParentId);
-                b=false;
+                bNeedSpt=false;
             }  
             // An empty Title is written as '' because only null is skipped.
             if(myTaskInfo.Title!=null)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("Title");
                 // Text is placed between single quotes as it stands, so the value must not contain
@@ -69,8 +69,8 @@ namespace PersonalTasks.DAO
             }  
             if(myTaskInfo.Des!=null)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("Des");
                 sbValue.Append("'"); sbValue.Append(myTaskInfo.Des); sbValue.Append("'");
@@ -79,64 +79,64 @@ namespace PersonalTasks.DAO
             // so the column holds a number.
             if(myTaskInfo.lStartTime!=Const.NullLongId)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("StartTime");
                 sbValue.Append(myTaskInfo.lStartTime);
             }            
             if(myTaskInfo.lDueTime!=Const.NullLongId)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("DueTime");
                 sbValue.Append(myTaskInfo.lDueTime);
             }        
             if(myTaskInfo.lCreateTime!=Const.NullLongId)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("CreateTime");
                 sbValue.Append(myTaskInfo.lCreateTime);
             }       
             if(myTaskInfo.State!=Const.NullIntId)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("State");
                 sbValue.Append(myTaskInfo.State);
             }  
             if(myTaskInfo.PRI!=Const.NullIntId)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("PRI");
                 sbValue.Append(myTaskInfo.PRI);
             }     
             if(myTaskInfo.SealState!=Const.NullIntId)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("SealState");
                 sbValue.Append(myTaskInfo.SealState);
             }     
             if(myTaskInfo.lCompleteTime!=Const.NullLongId)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("CompleteTime");
                 sbValue.Append(myTaskInfo.lCompleteTime);
             }  
             if(myTaskInfo.Result!=null)
             {
-                if(!b) {sbSql.Append(",");sbValue.Append(",");}
-                b=false;
+                if(!bNeedSpt) {sbSql.Append(",");sbValue.Append(",");}
+                bNeedSpt=false;
 
                 sbSql.Append("Result");
                 sbValue.Append("'"); sbValue.Append(myTaskInfo.Result); sbValue.Append("'");
@@ -191,80 +191,80 @@ namespace PersonalTasks.DAO
             INFO_Task myTaskInfo=(INFO_Task)Info;
             
             // Add the neccessary segments.
-            bool b=true;
-            // ParentId is the first optional field, so it sets b without writing a comma.
+            bool bNeedSpt=true;
+            // ParentId is the first optional field, so it sets bNeedSpt without writing a comma.
             if(myTaskInfo.ParentId!=Const.NullIntId)
             {
                 sbSql.Append("ParentId=");
                 sbSql.Append(myTaskInfo.ParentId);
-                b=false;
+                bNeedSpt=false;
             }        
             if(myTaskInfo.Title!=null)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("Title="); sbSql.Append("'"); sbSql.Append(myTaskInfo.Title); sbSql.Append("'");
-                b=false;
+                bNeedSpt=false;
             }       
             if(myTaskInfo.Des!=null)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("Des="); sbSql.Append("'"); sbSql.Append(myTaskInfo.Des); sbSql.Append("'");
-                b=false;
+                bNeedSpt=false;
             }                        
             if(myTaskInfo.lStartTime!=Const.NullLongId)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("StartTime=");
                 sbSql.Append(myTaskInfo.lStartTime);
-                b=false;
+                bNeedSpt=false;
             }            
             if(myTaskInfo.lDueTime!=Const.NullLongId)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("DueTime=");
                 sbSql.Append(myTaskInfo.lDueTime);
-                b=false;
+                bNeedSpt=false;
             }            
             if(myTaskInfo.lCreateTime!=Const.NullLongId)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("CreateTime=");
                 sbSql.Append(myTaskInfo.lCreateTime);
-                b=false;
+                bNeedSpt=false;
             }            
             if(myTaskInfo.State!=Const.NullIntId)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("State=");
                 sbSql.Append(myTaskInfo.State);
-                b=false;
+                bNeedSpt=false;
             }            
             if(myTaskInfo.PRI!=Const.NullIntId)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("PRI=");
                 sbSql.Append(myTaskInfo.PRI);
-                b=false;
+                bNeedSpt=false;
             }            
             if(myTaskInfo.SealState!=Const.NullIntId)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("SealState=");
                 sbSql.Append(myTaskInfo.SealState);
-                b=false;
+                bNeedSpt=false;
             }  
             if(myTaskInfo.lCompleteTime!=Const.NullLongId)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("CompleteTime=");
                 sbSql.Append(myTaskInfo.lCompleteTime);
-                b=false;
+                bNeedSpt=false;
             }  
             if(myTaskInfo.Result!=null)
             {
-                if(!b) {sbSql.Append(",");}
+                if(!bNeedSpt) {sbSql.Append(",");}
                 sbSql.Append("Result="); sbSql.Append("'"); sbSql.Append(myTaskInfo.Result); sbSql.Append("'");
-                b=false;
+                bNeedSpt=false;
             }  
             
             // If no field was set, the statement becomes "update pt_task set  where ..." and

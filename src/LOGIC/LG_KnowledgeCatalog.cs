@@ -23,9 +23,9 @@ namespace PersonalTasks.LOGIC
             // Returns only the catalogs whose state is Const.Effective.
             KnowledgeCatalogSeeker Seeker=new KnowledgeCatalogSeeker();
             Seeker.addState(Const.Effective);
-            BDAO myNoteDao=DAOFactory.createKnowledgeCatalogDao();
+            BDAO myKnowledgeCatalogDao=DAOFactory.createKnowledgeCatalogDao();
 
-            return (INFO_KnowledgeCatalogList)myNoteDao.list(Seeker);
+            return (INFO_KnowledgeCatalogList)myKnowledgeCatalogDao.list(Seeker);
         }
 
         /// <summary>
@@ -43,8 +43,8 @@ namespace PersonalTasks.LOGIC
             myKnowledgeCatalogInfo.CreateTime=Utility.now();
             myKnowledgeCatalogInfo.State=Const.Effective;
 
-            BDAO myNoteDao=DAOFactory.createKnowledgeCatalogDao();
-            myNoteDao.add(myKnowledgeCatalogInfo);
+            BDAO myKnowledgeCatalogDao=DAOFactory.createKnowledgeCatalogDao();
+            myKnowledgeCatalogDao.add(myKnowledgeCatalogInfo);
         }
      
         /// <summary>
@@ -55,8 +55,8 @@ namespace PersonalTasks.LOGIC
         public INFO_KnowledgeCatalogList getKnowledgeList(KnowledgeCatalogSeeker Seeker)
         {
             // No state filter is added here; the caller's seeker decides which catalogs come back.
-            BDAO myNoteDao=DAOFactory.createKnowledgeCatalogDao();
-            INFO_KnowledgeCatalogList KnowledgeCatalogList=(INFO_KnowledgeCatalogList)myNoteDao.list(Seeker);
+            BDAO myKnowledgeCatalogDao=DAOFactory.createKnowledgeCatalogDao();
+            INFO_KnowledgeCatalogList KnowledgeCatalogList=(INFO_KnowledgeCatalogList)myKnowledgeCatalogDao.list(Seeker);
             
             return KnowledgeCatalogList;
         }
@@ -72,10 +72,10 @@ namespace PersonalTasks.LOGIC
             KnowledgeCatalogSeeker Seeker=new KnowledgeCatalogSeeker();
             Seeker.Id=CatalogId;
 
-            BDAO myknowledgecatalogDao=DAOFactory.createKnowledgeCatalogDao();
+            BDAO myKnowledgeCatalogDao=DAOFactory.createKnowledgeCatalogDao();
             INFO_KnowledgeCatalog myCatalogInfo=new INFO_KnowledgeCatalog();
             myCatalogInfo.State=Const.UnEffective;
-            myknowledgecatalogDao.update(myCatalogInfo,Seeker);      
+            myKnowledgeCatalogDao.update(myCatalogInfo,Seeker);      
         }
 
         /// <summary>
@@ -95,8 +95,8 @@ namespace PersonalTasks.LOGIC
             myCatalogInfo.CatalogName=Utility.cleanString(CatalogName);
             myCatalogInfo.Des=Utility.cleanString(Des);
 
-            BDAO myknowledgecatalogDao=DAOFactory.createKnowledgeCatalogDao();
-            myknowledgecatalogDao.update(myCatalogInfo,Seeker);
+            BDAO myKnowledgeCatalogDao=DAOFactory.createKnowledgeCatalogDao();
+            myKnowledgeCatalogDao.update(myCatalogInfo,Seeker);
         }
 	}
 }

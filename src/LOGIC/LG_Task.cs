@@ -65,8 +65,7 @@ namespace PersonalTasks.LOGIC {
             for (int i = 0, Length = List.size(); i < Length; i++)
             {
                 INFO_Task Info = (INFO_Task)List.getInfo(i);
-                int nParentId = Info.Id;
-                cancelTask(nParentId);
+                cancelTask(Info.Id);
             }
         }
         public void addNewTask(int ParentId, String Title, String Des, DateTime StartTime, DateTime DueTime, int PRI)
@@ -155,11 +154,11 @@ namespace PersonalTasks.LOGIC {
                 //如果任务状态为搁置或者逾期,切遇到了不存在限定时间的任务
                 if ((Info.State == 1 || Info.State == 3) && Info.lDueTime == 0)
                 {
-                    TaskSeeker Seeker1 = new TaskSeeker();
-                    Seeker1.Id = Info.Id;
-                    INFO_Task Info1 = new INFO_Task();
-                    Info1.State = 1;
-                    dao.update(Info1, Seeker1);
+                    TaskSeeker UpdateSeeker = new TaskSeeker();
+                    UpdateSeeker.Id = Info.Id;
+                    INFO_Task UpdateInfo = new INFO_Task();
+                    UpdateInfo.State = 1;
+                    dao.update(UpdateInfo, UpdateSeeker);
                     // Each branch returns after one update so that a task never changes state
                     // twice in one check.
                     return;
@@ -167,21 +166,21 @@ namespace PersonalTasks.LOGIC {
                 //如果任务状态为搁置,并且由于某种原因已经达到了逾期时间
                 if (Info.State == 1 && isOverTime(Info.DueTime))
                 {
-                    TaskSeeker Seeker1 = new TaskSeeker();
-                    Seeker1.Id = Info.Id;
-                    INFO_Task Info1 = new INFO_Task();
-                    Info1.State = 3;
-                    dao.update(Info1, Seeker1);
+                    TaskSeeker UpdateSeeker = new TaskSeeker();
+                    UpdateSeeker.Id = Info.Id;
+                    INFO_Task UpdateInfo = new INFO_Task();
+                    UpdateInfo.State = 3;
+                    dao.update(UpdateInfo, UpdateSeeker);
                     return;
                 }
                 //如果任务状态设为逾期,但是逾期时间却还没有到
                 if (Info.State == 3 && !isOverTime(Info.DueTime))
                 {
-                    TaskSeeker Seeker1 = new TaskSeeker();
-                    Seeker1.Id = Info.Id;
-                    INFO_Task Info1 = new INFO_Task();
-                    Info1.State = 1;
-                    dao.update(Info1, Seeker1);
+                    TaskSeeker UpdateSeeker = new TaskSeeker();
+                    UpdateSeeker.Id = Info.Id;
+                    INFO_Task UpdateInfo = new INFO_Task();
+                    UpdateInfo.State = 1;
+                    dao.update(UpdateInfo, UpdateSeeker);
                 }
             }
         }
@@ -198,11 +197,11 @@ namespace PersonalTasks.LOGIC {
                 // tasks to active.
                 if (Info.State == 1 && Info.lDueTime != 0 && isOverTime(Info.DueTime))//如果任务状态为搁置,并且由于某种原因已经达到了逾期时间
                 {
-                    TaskSeeker Seeker1 = new TaskSeeker();
-                    Seeker1.Id = Info.Id;
-                    INFO_Task Info1 = new INFO_Task();
-                    Info1.State = 3;
-                    dao.update(Info1, Seeker1);
+                    TaskSeeker UpdateSeeker = new TaskSeeker();
+                    UpdateSeeker.Id = Info.Id;
+                    INFO_Task UpdateInfo = new INFO_Task();
+                    UpdateInfo.State = 3;
+                    dao.update(UpdateInfo, UpdateSeeker);
                 }
             }
         }
