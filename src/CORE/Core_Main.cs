@@ -130,8 +130,7 @@ namespace PersonalTasks.CORE
             LG_Task Task = new LG_Task();
             // Uses the current seeker, so any filter set through the task adapter applies to the
             // next refresh.
-            INFO_TaskList TaskList = Task.getTaskListBySeeker(m_TaskSeeker);
-            return TaskList;
+            return Task.getTaskListBySeeker(m_TaskSeeker);
         }
         // 增加根任务
         private void MainFrm_EventAddTopNewTask()
@@ -316,8 +315,7 @@ namespace PersonalTasks.CORE
         {
             LG_KnowledgeCatalog KCatalog = new LG_KnowledgeCatalog();
             // Applies the state-1 filter set in Init.
-            INFO_KnowledgeCatalogList KnowledgeCatalogList = KCatalog.getKnowledgeList(m_KnowledgeSeeker);
-            return KnowledgeCatalogList;
+            return KCatalog.getKnowledgeList(m_KnowledgeSeeker);
         }
         // 获取知识文章列表
         private INFO_KnowledgeArticleList MainFrm_EventGetKArticleList()

@@ -52,8 +52,7 @@ namespace PersonalTasks.CORE
             LG_KnowledgeCatalog CatalogLogic = new LG_KnowledgeCatalog();
             // Calls the overload without a seeker, so the catalog list here is not limited by the
             // state-1 filter that Core_Main uses.
-            INFO_KnowledgeCatalogList CatalogList = CatalogLogic.getKnowledgeList();
-            return CatalogList;
+            return CatalogLogic.getKnowledgeList();
         }
          // 笔记转为知识文章后事件响应
         private void NoteSwitchKArticleFrm_EventNoteSwitch(INFO_Note Note, INFO_KnowledgeCatalog Catalog, string Title)

@@ -147,8 +147,7 @@ namespace PersonalTasks.DAO
             sbSql.Append(")");
             sbValue.Append(")");
 
-            string Sql=sbSql.ToString()+sbValue.ToString();
-            return Sql;
+            return sbSql.ToString()+sbValue.ToString();
         }
 
 
@@ -171,8 +170,7 @@ namespace PersonalTasks.DAO
             sbSql.Append(Seeker.createWhereString());
             sbSql.Append(Seeker.createOrderByString());
                        
-            string Sql=sbSql.ToString();
-            return Sql;
+            return sbSql.ToString();
         }
         
 
@@ -273,8 +271,7 @@ namespace PersonalTasks.DAO
             // Without a where clause from the seeker, every row in pt_task is updated.
             sbSql.Append(Seeker.createWhereString());
             
-            string Sql=sbSql.ToString();
-            return Sql;
+            return sbSql.ToString();
         }
         
         
@@ -295,8 +292,7 @@ namespace PersonalTasks.DAO
             sbSql.Append(Seeker.createWhereString());
             sbSql.Append(Seeker.createOrderByString());
                        
-            string Sql=sbSql.ToString();
-            return Sql;
+            return sbSql.ToString();
         }
 
         

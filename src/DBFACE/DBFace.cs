@@ -91,25 +91,21 @@ namespace PersonalTasks.DBFACE
 		/// <returns></returns>
 		public int update(string Sql)
 		{
-            int Count=0;
 			OleDbCommand cmd=new OleDbCommand(Sql,conn);
             // Returns the number of rows the statement changed.
-            Count=cmd.ExecuteNonQuery();
-            return Count;
+            return cmd.ExecuteNonQuery();
 		}	
 
 		////////////////////////////////////////////////////////////////////
         
         public int count(string Sql)
         {
-            int Count=0;
             DataTable dt=new DataTable();
             OleDbDataAdapter da=new OleDbDataAdapter(Sql,conn);
             da.Fill(dt);
             // Reads the first cell of the first row, so the SQL must return a single scalar; with
             // no rows this throws IndexOutOfRangeException.
-            Count=Convert.ToInt32(dt.Rows[0][0]);
-            return Count;
+            return Convert.ToInt32(dt.Rows[0][0]);
         }
 		
 		////////////////////////////////////////////////////////////////////

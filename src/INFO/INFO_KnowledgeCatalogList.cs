@@ -26,10 +26,8 @@ namespace PersonalTasks.INFO
             // get information.
             for(int i=0;i<size();i++)
             {
-                INFO_KnowledgeCatalog myKnowledgeCatalogInfo=new INFO_KnowledgeCatalog();
-                // The cast replaces the object made on the line above, so the catalogs in the
-                // result are the same objects as in this list.
-                myKnowledgeCatalogInfo=(INFO_KnowledgeCatalog)getInfo(i);
+                // The catalogs in the result are the same objects as in this list.
+                INFO_KnowledgeCatalog myKnowledgeCatalogInfo=(INFO_KnowledgeCatalog)getInfo(i);
                 
                 if(myKnowledgeCatalogInfo.ParentCatalogId==ParentId)
                 {

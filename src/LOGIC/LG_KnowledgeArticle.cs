@@ -72,8 +72,7 @@ namespace PersonalTasks.LOGIC
 
             BDAO myKnowledgeArticleDao=DAOFactory.createKnowledgeArticleDao();
             // The cast relies on the article DAO's list returning an INFO_KnowledgeArticleList.
-            INFO_KnowledgeArticleList myKnowledgeArticleList=(INFO_KnowledgeArticleList)myKnowledgeArticleDao.list(Seeker);
-            return myKnowledgeArticleList;
+            return (INFO_KnowledgeArticleList)myKnowledgeArticleDao.list(Seeker);
         }
 
         /// <summary>

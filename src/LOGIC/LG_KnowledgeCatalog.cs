@@ -56,9 +56,7 @@ namespace PersonalTasks.LOGIC
         {
             // No state filter is added here; the caller's seeker decides which catalogs come back.
             BDAO myKnowledgeCatalogDao=DAOFactory.createKnowledgeCatalogDao();
-            INFO_KnowledgeCatalogList KnowledgeCatalogList=(INFO_KnowledgeCatalogList)myKnowledgeCatalogDao.list(Seeker);
-            
-            return KnowledgeCatalogList;
+            return (INFO_KnowledgeCatalogList)myKnowledgeCatalogDao.list(Seeker);
         }
 
         /// <summary>

@@ -40,8 +40,7 @@ namespace PersonalTasks.LOGIC
             BDAO dao = DAOFactory.createNoteDao();
             // The note DAO's list result is cast to INFO_NoteList; a different list type would
             // throw InvalidCastException here.
-            INFO_NoteList info = (INFO_NoteList)dao.list(Seeker);
-            return info;
+            return (INFO_NoteList)dao.list(Seeker);
         }
         /// <summary>
         /// Edit Note

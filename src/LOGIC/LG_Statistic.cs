@@ -22,31 +22,30 @@ namespace PersonalTasks.LOGIC
             TotalTask = Dao.count(Seeker);
 
             //Get the number of active task
-            Seeker = new TaskSeeker() as TaskSeeker;
+            Seeker = new TaskSeeker();
             // Each count uses a fresh seeker, because states added to one seeker accumulate and
             // would widen the next count.
             Seeker.addState(1);
             ActiveTask = Dao.count(Seeker);
 
             //Get the number of complete task
-            Seeker = new TaskSeeker() as TaskSeeker;
+            Seeker = new TaskSeeker();
             Seeker.addState(2);
             CompleteTask = Dao.count(Seeker);
 
             //Get the number of overtime task
-            Seeker = new TaskSeeker() as TaskSeeker;
+            Seeker = new TaskSeeker();
             Seeker.addState(3);
             OverTimeTask = Dao.count(Seeker);
 
             //Get the number of deleted task
-            Seeker = new TaskSeeker() as TaskSeeker;
+            Seeker = new TaskSeeker();
             // State 0 is what cancelTask writes, so this counts cancelled tasks as deleted.
             Seeker.addState(0);
             DeletedTask = Dao.count(Seeker);
 
             //Create and return the information
-            INFO_Statistic Info = new INFO_Statistic(TotalTask, ActiveTask,CompleteTask,DeletedTask,OverTimeTask);
-            return Info;
+            return new INFO_Statistic(TotalTask, ActiveTask,CompleteTask,DeletedTask,OverTimeTask);
         }
     }
 }

@@ -34,15 +34,14 @@ namespace PersonalTasks.LOGIC {
             // Top tasks are unsealed ones with ParentId 0, in active, finished or overdue state.
             Seeker.addSealState(0);
             Seeker.ParentId = 0;
-            INFO_List info = dao.list(Seeker);
-            return info;
+            return dao.list(Seeker);
         }
         public void cancelTask(int TaskId)
         {
             INFO_Task Info = new INFO_Task();
             Info.State = 0;
             TaskSeeker Seeker = new TaskSeeker();
-            ((TaskSeeker)Seeker).Id = TaskId;
+            Seeker.Id = TaskId;
             BDAO dao = DAOFactory.createTaskDao();
             dao.update(Info, Seeker);
             // Cancelling recurses through cancelTaskByParentId, so a whole subtree goes to state
@@ -59,7 +58,7 @@ namespace PersonalTasks.LOGIC {
             Seeker.addState(1);
             Seeker.addState(2);
             Seeker.addState(3);
-            ((TaskSeeker)Seeker).ParentId = ParentId;
+            Seeker.ParentId = ParentId;
             BDAO dao = DAOFactory.createTaskDao();
             INFO_List List=dao.list(Seeker);
             for (int i = 0, Length = List.size(); i < Length; i++)
@@ -86,16 +85,10 @@ namespace PersonalTasks.LOGIC {
         }
         private bool isOverTime(System.DateTime TimeBuffer)
         {
-            System.DateTime TimeNow = new DateTime();
-            TimeNow = Utility.now();
-            bool OverTime = false;
+            System.DateTime TimeNow = Utility.now();
             // Only the date parts are compared, so the time of day is ignored; a task due
             // yesterday at 23:59 is overdue, one due today at 00:00 is not.
-            if (TimeBuffer.Date.CompareTo(TimeNow.Date) < 0)
-                OverTime = true;
-            else
-                OverTime = false;
-            return OverTime;
+            return TimeBuffer.Date.CompareTo(TimeNow.Date) < 0;
         }
         public INFO_List getSubTasks(int Id)
         {
@@ -103,10 +96,9 @@ namespace PersonalTasks.LOGIC {
             Seeker.addState(1);
             Seeker.addState(2);
             Seeker.addState(3);
-            ((TaskSeeker)Seeker).ParentId = Id;
+            Seeker.ParentId = Id;
             BDAO dao = DAOFactory.createTaskDao();
-            INFO_List info = dao.list(Seeker);
-            return info;
+            return dao.list(Seeker);
         }
         /// <summary>
         /// Get Task List (Sealed Tasks won't show)
@@ -121,8 +113,7 @@ namespace PersonalTasks.LOGIC {
             Seeker.addState(3);
             Seeker.addSealState(0);
             BDAO dao = DAOFactory.createTaskDao();
-            INFO_TaskList info = (INFO_TaskList)dao.list(Seeker);
-            return info;
+            return (INFO_TaskList)dao.list(Seeker);
         }
         /// <summary>
         /// to Finish a Task

@@ -196,12 +196,10 @@ namespace PersonalTasks.DAO.UTILITY
             {
                 for (int i = 0; i < count - 1; i++)
                 {
-                    string test = m_Columns[i].ToString();
-                    str.Append(test);
+                    str.Append(m_Columns[i].ToString());
                     str.Append(",");
                 }
-                string End = m_Columns[count - 1].ToString();
-                str.Append(End);
+                str.Append(m_Columns[count - 1].ToString());
                 str.Append(" ");
             }
             return str.ToString();
