@@ -5,7 +5,7 @@ namespace PersonalTasks.COMMON
     /// </summary>
     public class Const
     {
-        // 未设置的整数字段（与DAO中的-1相同）
+        // 未设置的整数字段
         public const int NullIntId = -1;
         // 未设置的长整数字段
         public const long NullLongId = -1;

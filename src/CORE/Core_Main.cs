@@ -1,3 +1,4 @@
+using PersonalTasks.COMMON;
 using PersonalTasks.DAO.UTILITY;
 using PersonalTasks.INFO;
 using PersonalTasks.LOGIC;
@@ -118,8 +119,8 @@ namespace PersonalTasks.CORE
             m_TaskSeeker.addSealState(0);
 
             m_KnowledgeSeeker = new KnowledgeCatalogSeeker();
-            // Knowledge catalogs are filtered to state 1 only.
-            m_KnowledgeSeeker.addState(1);
+            // Knowledge catalogs are filtered to the effective state only.
+            m_KnowledgeSeeker.addState(Const.Effective);
         }
 
         #region 视图控制
@@ -314,7 +315,7 @@ namespace PersonalTasks.CORE
         private INFO_KnowledgeCatalogList MainFrm_EventGetKnowledgeList()
         {
             LG_KnowledgeCatalog KCatalog = new LG_KnowledgeCatalog();
-            // Applies the state-1 filter set in Init.
+            // Applies the effective-state filter set in Init.
             return KCatalog.getKnowledgeList(m_KnowledgeSeeker);
         }
         // 获取知识文章列表

@@ -50,8 +50,8 @@ namespace PersonalTasks.CORE
         private INFO_KnowledgeCatalogList NoteSwitchKArticleFrm_EventGetKnowledgeList()
         {
             LG_KnowledgeCatalog CatalogLogic = new LG_KnowledgeCatalog();
-            // Calls the overload without a seeker, so the catalog list here is not limited by the
-            // state-1 filter that Core_Main uses.
+            // Calls the overload without a seeker, which lists the effective catalogs as Core_Main's
+            // seeker does.
             return CatalogLogic.getKnowledgeList();
         }
          // 笔记转为知识文章后事件响应

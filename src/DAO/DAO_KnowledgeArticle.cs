@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
+using PersonalTasks.COMMON;
 
 namespace PersonalTasks.DAO
 {
@@ -27,13 +28,13 @@ namespace PersonalTasks.DAO
             // column is then preceded by a comma in both lists.
             bool bNeedSpt = true;
 
-            if (rKnowledgeArticle.Id != -1)
+            if (rKnowledgeArticle.Id != Const.NullIntId)
             {
                 sbSql.Append("Id");
                 sbValue.Append(rKnowledgeArticle.Id);
                 bNeedSpt = false;
             }
-            if (rKnowledgeArticle.CatalogId != -1)
+            if (rKnowledgeArticle.CatalogId != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -45,7 +46,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append("CatalogId");
                 sbValue.Append(rKnowledgeArticle.CatalogId);
             }
-            if (rKnowledgeArticle.NoteId != -1)
+            if (rKnowledgeArticle.NoteId != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -57,7 +58,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append("NoteId");
                 sbValue.Append(rKnowledgeArticle.NoteId);
             }
-            if (rKnowledgeArticle.lCreateTime != -1)
+            if (rKnowledgeArticle.lCreateTime != Const.NullLongId)
             {
                 if (!bNeedSpt)
                 {
@@ -97,7 +98,7 @@ namespace PersonalTasks.DAO
                 sbValue.Append(rKnowledgeArticle.Content.Replace("'", "''"));
                 sbValue.Append("'");
             }
-            if (rKnowledgeArticle.State != -1)
+            if (rKnowledgeArticle.State != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -149,13 +150,13 @@ namespace PersonalTasks.DAO
 
             Boolean bNeedSpt = true;
 
-            if (rKnowledgeArticle.Id != -1)
+            if (rKnowledgeArticle.Id != Const.NullIntId)
             {
                 sbSql.Append("Id=");
                 sbSql.Append(rKnowledgeArticle.Id);
                 bNeedSpt = false;
             }
-            if (rKnowledgeArticle.CatalogId != -1)
+            if (rKnowledgeArticle.CatalogId != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -165,7 +166,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append(rKnowledgeArticle.CatalogId);
                 bNeedSpt = false;
             }
-            if (rKnowledgeArticle.NoteId != -1)
+            if (rKnowledgeArticle.NoteId != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -175,7 +176,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append(rKnowledgeArticle.NoteId);
                 bNeedSpt = false;
             }
-            if (rKnowledgeArticle.lCreateTime != -1)
+            if (rKnowledgeArticle.lCreateTime != Const.NullLongId)
             {
                 if (!bNeedSpt)
                 {
@@ -209,7 +210,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append("'");
                 bNeedSpt = false;
             }
-            if (rKnowledgeArticle.State != -1)
+            if (rKnowledgeArticle.State != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
+using PersonalTasks.COMMON;
 
 namespace PersonalTasks.DAO
 {
@@ -25,13 +26,13 @@ namespace PersonalTasks.DAO
 
             bool bNeedSpt = true;
 
-            if(rKnowledgeCatalog.Id!=-1)
+            if(rKnowledgeCatalog.Id!=Const.NullIntId)
             {
                 sbSql.Append("Id");
                 sbValue.Append(rKnowledgeCatalog.Id);
                 bNeedSpt =false;
             }
-            if(rKnowledgeCatalog.ParentCatalogId!=-1)
+            if(rKnowledgeCatalog.ParentCatalogId!=Const.NullIntId)
             {
                 if(!bNeedSpt)
                 {
@@ -71,7 +72,7 @@ namespace PersonalTasks.DAO
                 sbValue.Append(rKnowledgeCatalog.Des.Replace("'", "''"));
                 sbValue.Append("'");
             }
-            if (rKnowledgeCatalog.lCreateTime != -1)
+            if (rKnowledgeCatalog.lCreateTime != Const.NullLongId)
             {
                 if (!bNeedSpt)
                 {
@@ -83,7 +84,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append("CreateTime");
                 sbValue.Append(rKnowledgeCatalog.lCreateTime);
             }
-            if (rKnowledgeCatalog.State != -1)
+            if (rKnowledgeCatalog.State != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -125,13 +126,13 @@ namespace PersonalTasks.DAO
 
             Boolean bNeedSpt = true;
 
-            if (rKnowledgeCatalog.Id != -1)
+            if (rKnowledgeCatalog.Id != Const.NullIntId)
             {
                 sbSql.Append("Id=");
                 sbSql.Append(rKnowledgeCatalog.Id);
                 bNeedSpt = false;
             }
-            if (rKnowledgeCatalog.ParentCatalogId != -1)
+            if (rKnowledgeCatalog.ParentCatalogId != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -165,7 +166,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append("'");
                 bNeedSpt = false;
             }
-            if (rKnowledgeCatalog.lCreateTime != -1)
+            if (rKnowledgeCatalog.lCreateTime != Const.NullLongId)
             {
                 if (!bNeedSpt)
                 {
@@ -175,7 +176,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append(rKnowledgeCatalog.lCreateTime);
                 bNeedSpt = false;
             }
-            if (rKnowledgeCatalog.State != -1)
+            if (rKnowledgeCatalog.State != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {

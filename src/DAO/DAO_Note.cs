@@ -4,6 +4,7 @@ using PersonalTasks.INFO;
 using PersonalTasks.DAO.UTILITY;
 using System.Data;
 using PersonalTasks.DBFACE;
+using PersonalTasks.COMMON;
 
 namespace PersonalTasks.DAO
 {
@@ -29,13 +30,13 @@ namespace PersonalTasks.DAO
 
             bool bNeedSpt = true;
 
-            if(rNote.Id!=-1)
+            if(rNote.Id!=Const.NullIntId)
             {
                 sbSql.Append("Id");
                 sbValue.Append(rNote.Id);
                 bNeedSpt=false;
             }
-            if(rNote.TaskId!=-1)
+            if(rNote.TaskId!=Const.NullIntId)
             {
                 if(!bNeedSpt)
                 {
@@ -47,7 +48,7 @@ namespace PersonalTasks.DAO
                 sbSql.Append("TaskId");
                 sbValue.Append(rNote.TaskId);
             }
-            if (rNote.lCreateTime != -1)
+            if (rNote.lCreateTime != Const.NullLongId)
             {
                 if (!bNeedSpt)
                 {
@@ -74,7 +75,7 @@ namespace PersonalTasks.DAO
                 sbValue.Append(rNote.Content.Replace("'", "''"));
                 sbValue.Append("'");
             }
-            if (rNote.State != -1)
+            if (rNote.State != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -116,13 +117,13 @@ namespace PersonalTasks.DAO
 
             Boolean bNeedSpt = true;
 
-            if (rNote.Id != -1)
+            if (rNote.Id != Const.NullIntId)
             {
                 sb.Append("Id=");
                 sb.Append(rNote.Id);
                 bNeedSpt = false;
             }
-            if (rNote.TaskId != -1)
+            if (rNote.TaskId != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {
@@ -132,7 +133,7 @@ namespace PersonalTasks.DAO
                 sb.Append(rNote.TaskId);
                 bNeedSpt = false;
             }
-            if (rNote.lCreateTime != -1)
+            if (rNote.lCreateTime != Const.NullLongId)
             {
                 if (!bNeedSpt)
                 {
@@ -154,7 +155,7 @@ namespace PersonalTasks.DAO
                 sb.Append("'");
                 bNeedSpt = false;
             }
-            if (rNote.State != -1)
+            if (rNote.State != Const.NullIntId)
             {
                 if (!bNeedSpt)
                 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using PersonalTasks.COMMON;
 using PersonalTasks.INFO;
 
 namespace PersonalTasks.UI
@@ -228,7 +229,7 @@ namespace PersonalTasks.UI
         public void RefreshView()
         {
             INFO_Task Selected = selectedTask();
-            int SelectedId = Selected == null ? -1 : Selected.Id;
+            int SelectedId = Selected == null ? Const.NullIntId : Selected.Id;
             INFO_TaskList TaskList = EventGetTaskList();
             m_Tasks.Clear();
             for (int i = 0; i < TaskList.size(); i++)

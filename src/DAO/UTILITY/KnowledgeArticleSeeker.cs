@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Collections;
+using PersonalTasks.COMMON;
 
 namespace PersonalTasks.DAO.UTILITY
 {
@@ -20,8 +21,8 @@ namespace PersonalTasks.DAO.UTILITY
         {
             // -1 means no filter for both the Id and the catalog; any other value, including 0,
             // adds a condition.
-            m_Id = -1;
-            m_CatalogId = -1;
+            m_Id = Const.NullIntId;
+            m_CatalogId = Const.NullIntId;
             m_State = new ArrayList();
         }
         /// <summary>
@@ -59,14 +60,14 @@ namespace PersonalTasks.DAO.UTILITY
             StringBuilder strWhere = new StringBuilder();
             bool first = true;
             //Id
-            if (m_Id != -1)
+            if (m_Id != Const.NullIntId)
             {
                 strWhere.Append(" where Id=");
                 strWhere.Append(m_Id);
                 first = false;
             }
             //CatalogId
-            if (m_CatalogId != -1)
+            if (m_CatalogId != Const.NullIntId)
             {
                 if (first)
                 {

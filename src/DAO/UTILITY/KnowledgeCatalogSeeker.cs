@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Collections;
+using PersonalTasks.COMMON;
 
 namespace PersonalTasks.DAO.UTILITY
 {
@@ -20,8 +21,8 @@ namespace PersonalTasks.DAO.UTILITY
         {
             // -1 disables the Id and parent filters; only the state list restricts the query by
             // default.
-            m_Id = -1;
-            m_ParentCatalogId = -1;
+            m_Id = Const.NullIntId;
+            m_ParentCatalogId = Const.NullIntId;
             m_State = new ArrayList();
         }
         /// <summary>
@@ -71,14 +72,14 @@ namespace PersonalTasks.DAO.UTILITY
             StringBuilder strWhere = new StringBuilder();
             bool first = true;
             //Id
-            if (m_Id != -1)
+            if (m_Id != Const.NullIntId)
             {
                 strWhere.Append(" where Id=");
                 strWhere.Append(m_Id);
                 first = false;
             }
             //ParentId
-            if (m_ParentCatalogId != -1)
+            if (m_ParentCatalogId != Const.NullIntId)
             {
                 if (first)
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Collections;
+using PersonalTasks.COMMON;
 namespace PersonalTasks.DAO.UTILITY
 {
     /// <summary>
@@ -15,8 +16,8 @@ namespace PersonalTasks.DAO.UTILITY
         public NoteSeeker()
 		{
 			// -1 disables a filter; 0 and above add an equality condition.
-			m_Id=-1;
-            m_TaskId = -1;
+			m_Id=Const.NullIntId;
+            m_TaskId = Const.NullIntId;
             m_State = new ArrayList();
 		}
         /// <summary>
@@ -66,14 +67,14 @@ namespace PersonalTasks.DAO.UTILITY
             StringBuilder strWhere = new StringBuilder();
             bool first = true;
             //Id
-            if (m_Id != -1)
+            if (m_Id != Const.NullIntId)
             {
                 strWhere.Append(" where Id=");
                 strWhere.Append(m_Id);
                 first = false;
             }
             //TaskId
-            if (m_TaskId != -1)
+            if (m_TaskId != Const.NullIntId)
             {
                 if (first)
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Collections;
+using PersonalTasks.COMMON;
 
 namespace PersonalTasks.DAO.UTILITY
 {
@@ -133,12 +134,12 @@ namespace PersonalTasks.DAO.UTILITY
         /// </summary>
         public TaskSeeker()
         {
-            m_Id = -1;
-            m_ParentId = -1;
+            m_Id = Const.NullIntId;
+            m_ParentId = Const.NullIntId;
             m_Title = null;
             m_Des = null;
-            m_lDueTime = -1;
-            m_lCreateTime = -1;
+            m_lDueTime = Const.NullLongId;
+            m_lCreateTime = Const.NullLongId;
             m_State = new ArrayList();
             m_SealState = new ArrayList();
         }
@@ -154,13 +155,13 @@ namespace PersonalTasks.DAO.UTILITY
 
             Boolean bHas = true;
 
-            if (m_Id != -1)
+            if (m_Id != Const.NullIntId)
             {
                 sb.Append(" where Id=");
                 sb.Append(m_Id);
                 bHas = false;
             }
-            if (m_ParentId != -1)
+            if (m_ParentId != Const.NullIntId)
             {
                 if (bHas)
                 {
@@ -207,7 +208,7 @@ namespace PersonalTasks.DAO.UTILITY
                 sb.Append(m_Des.Replace("'", "''"));
                 sb.Append("'");
             }
-            if (m_lDueTime != -1)
+            if (m_lDueTime != Const.NullLongId)
             {
                 if (bHas)
                 {
@@ -222,7 +223,7 @@ namespace PersonalTasks.DAO.UTILITY
                 // The stored long form of the time is compared here, not the DateTime form.
                 sb.Append(m_lDueTime);
             }
-            if (m_lCreateTime != -1)
+            if (m_lCreateTime != Const.NullLongId)
             {
                 if (bHas)
                 {
@@ -238,7 +239,7 @@ namespace PersonalTasks.DAO.UTILITY
             }
 
             int iCount = m_State.Count;
-            int iValue=-1;
+            int iValue=Const.NullIntId;
             // The State values are grouped as (State=a or State=b ...) so the ORs cannot bind with
             // the surrounding ANDs. For example, [1,2] gives "(State=1 or State=2)".
             if (iCount != 0)
